@@ -1,0 +1,4 @@
+namespace NorteNor.Application.SDK.Plugin
+{
+    public enum SecurityLevel  { None, Poor, Medium, Good, OptedOut } ;
+}

@@ -1,0 +1,4 @@
+namespace NorteNor.Application.SDK.Site
+{
+    public enum RestartType { NoRestart, Ask, Always, ShutdownAsk, ShutdownAlways }
+}

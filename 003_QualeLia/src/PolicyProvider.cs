@@ -1,0 +1,175 @@
+/*
+ * Owns the process-wide native policy provider and hands out the logon and session RolePolicies.
+ * Current creates the single instance on first use under a lock and subscribes it to
+ * UserManager.Users changes. The private constructor allocates native memory and fills it through
+ * Module1.ClonePolicyProvider. LogonPolicy and SessionPolicy are created lazily and forward their
+ * Changed events to OnRolePoliciesChanged.
+ */
+namespace QualeLia
+{
+    using System;
+    using System.Security.Permissions;
+    using System.Runtime;
+    using System.Runtime.ExceptionServices;
+    using System.Security;
+
+    public sealed partial class PolicyProvider : IPolicyProvider, IDisposable
+    {
+        /// <summary>
+        /// This stays null when the native allocation returns null, and _Dispose sets it back to
+        /// null.
+        /// </summary>
+        private unsafe CPolicyProvider* m_policyProvider;
+        // Provides reference to the logon session policy
+        private RolePolicies _logonPolicy;
+        // Provides reference to the user session policy
+        private RolePolicies _sessionPolicy;
+        // Handler to the manager collecion changed event
+        private System.Collections.Specialized.NotifyCollectionChangedEventHandler _UserManager_Users_OnCollectionChangedHandler;
+        private static PolicyProvider _currentPolicyProvider = null;
+
+        private static object _currentPolicyProviderLock = new Object();
+        
+        // Domain Status Changed event
+        public event EventHandler DomainStatusChanged;
+
+        private void RaiseDomainStatusChanged()
+        {
+            // Copying the delegate into a local means that a handler removed between the check and
+            // the call cannot cause a NullReferenceException.
+            EventHandler handler = this.DomainStatusChanged;
+
+            EventArgs e = new EventArgs();
+            if (handler != null)
+            {
+                handler(this, e);
+            }
+        }
+
+        private unsafe void _Dispose()
+        {
+            CPolicyProvider* rawPolicyProvider = m_policyProvider;
+            if (rawPolicyProvider != null)
+            {
+                CPolicyProvider* policyProvider = rawPolicyProvider;
+                // The provider is reset before its memory is deleted. The pointer is cleared
+                // afterwards, so a second _Dispose skips this block rather than deleting the
+                // memory twice.
+                Module1.ResetPolicyProvider(policyProvider);
+                Module1.delete((void*)policyProvider);
+                this.m_policyProvider = (CPolicyProvider*)0x0;
+            }
+        }
+
+        public IRolePolicies LogonPolicy
+        {
+            get
+            {
+                // The instance is created on first access and reused afterwards, so the Changed
+                // subscription is added only once.
+                if (_logonPolicy == null)
+                {
+                    _logonPolicy = new RolePolicies(this, DP_AUTH_POLICY_TYPE.DP_APT_LOGON);
+                    _logonPolicy.Changed += OnRolePoliciesChanged;
+                }
+
+                return _logonPolicy;
+            }
+        }
+
+        public IRolePolicies SessionPolicy
+        {
+            get
+            {
+                if (_sessionPolicy == null)
+                {
+                    _sessionPolicy = new RolePolicies(this, DP_AUTH_POLICY_TYPE.DP_APT_SESSION);
+                    _sessionPolicy.Changed += OnRolePoliciesChanged;
+                }
+
+                return _sessionPolicy;
+            }
+        }
+
+        public static PolicyProvider Current
+        {
+            get
+            {
+                // The outer test skips the lock once the instance exists. The inner test stops two
+                // threads that both passed the outer test from creating two providers.
+                if (_currentPolicyProvider == null)
+                {
+                    using (Lock _lock = new Lock(_currentPolicyProviderLock))
+                    {
+                        if (_currentPolicyProvider == null)
+                        {
+                            _currentPolicyProvider = new PolicyProvider();
+                            // The constructor has already set this handler field, so it is not
+                            // null when attached here.
+                            UserManager.Users.CollectionChanged += _currentPolicyProvider._UserManager_Users_OnCollectionChangedHandler;
+                        }
+                    }
+                }
+
+                return _currentPolicyProvider;
+            }
+        }
+
+        public void InvalidatePoliciesStatus()
+        {
+            InvalidatePoliciesStatus(false);
+        }
+
+        private unsafe PolicyProvider()
+        {
+            CPolicyProvider* memory = (CPolicyProvider*)(Module1.@new(64));
+            CPolicyProvider* rawPolicyProvider;
+
+            try
+            {
+                if (memory != null)
+                {
+                    rawPolicyProvider = Module1.ClonePolicyProvider(memory);
+                }
+                else
+                {
+                    rawPolicyProvider = (CPolicyProvider*)0x0;
+                }
+            }
+            catch
+            {                
+                // If cloning throws, the raw allocation is freed before the exception is rethrown,
+                // and throw keeps the original stack trace.
+                Module1.delete(memory);
+                throw;
+            }
+
+            this.m_policyProvider = rawPolicyProvider;
+            // Initialize policies
+            _logonPolicy = null;
+            _sessionPolicy = null;
+            _UserManager_Users_OnCollectionChangedHandler = this.UserManager_Users_OnCollectionChanged;
+        }
+
+        [HandleProcessCorruptedStateExceptions]
+        protected void Dispose(bool disposing)
+        {
+            // Both branches call _Dispose, so the native provider is released whether disposing is
+            // true or false.
+            if (disposing)
+            {
+                _Dispose();
+            }
+            else
+            {
+                _Dispose();
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+}

@@ -1,0 +1,96 @@
+namespace LansaTo {
+    using System;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+    
+    [ComImport()]
+    [Guid("7F76B9E7-F448-430D-8B9C-A8BA4214DA82")]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
+    public interface IFingerprintAuth {
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        [DispId(5)]
+        void Activate();
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        [DispId(6)]
+        void Deactivate();
+    }
+    
+    [ComImport()]
+    [ClassInterface(ClassInterfaceType.None)]
+    [ComSourceInterfaces("LansaTo._IFingerprintAuthEvents\0\0")]
+    [Guid("83062A47-A0D8-4B7C-AA19-93108FB1C9CE")]
+    [TypeLibType(TypeLibTypeFlags.FCanCreate)]
+    public class FingerprintAuthClass : IFingerprintAuth, FingerprintAuth, _IFingerprintAuthEvents_Event {
+        
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        [DispId(5)]
+        public virtual extern void Activate();
+        
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        [DispId(6)]
+        public virtual extern void Deactivate();
+    }
+    [ClassInterface(ClassInterfaceType.None)]
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
+    public sealed class _IFingerprintAuthEvents_SinkHelper : _IFingerprintAuthEvents {
+        public int m_dwCookie;
+        public _IFingerprintAuthEvents_UserNameChangedEventHandler m_UserNameChangedDelegate;
+        public _IFingerprintAuthEvents_OperationHandleChangedEventHandler m_OperationHandleChangedDelegate;
+        public _IFingerprintAuthEvents_CurrentViewChangedEventHandler m_CurrentViewChangedDelegate;
+        public _IFingerprintAuthEvents_IsReaderConnectedChangedEventHandler m_IsReaderConnectedChangedDelegate;
+        public _IFingerprintAuthEvents_AuthenticationFailedEventHandler m_AuthenticationFailedDelegate;
+        public _IFingerprintAuthEvents_AuthenticationSucceededEventHandler m_AuthenticationSucceededDelegate;
+        
+        public void UserNameChanged() {
+            if ((this.m_UserNameChangedDelegate != null)) {
+                _IFingerprintAuthEvents_UserNameChangedEventHandler tempDelegate = this.m_UserNameChangedDelegate;
+                tempDelegate.Invoke();
+            }
+        }
+        
+        public void OperationHandleChanged() {
+            if ((this.m_OperationHandleChangedDelegate != null)) {
+                _IFingerprintAuthEvents_OperationHandleChangedEventHandler tempDelegate = this.m_OperationHandleChangedDelegate;
+                tempDelegate.Invoke();
+            }
+        }
+        
+        public void CurrentViewChanged() {
+            if ((this.m_CurrentViewChangedDelegate != null)) {
+                _IFingerprintAuthEvents_CurrentViewChangedEventHandler tempDelegate = this.m_CurrentViewChangedDelegate;
+                tempDelegate.Invoke();
+            }
+        }
+        
+        public void IsReaderConnectedChanged() {
+            if ((this.m_IsReaderConnectedChangedDelegate != null)) {
+                _IFingerprintAuthEvents_IsReaderConnectedChangedEventHandler tempDelegate = this.m_IsReaderConnectedChangedDelegate;
+                tempDelegate.Invoke();
+            }
+        }
+        
+        public void AuthenticationFailed() {
+            if ((this.m_AuthenticationFailedDelegate != null)) {
+                _IFingerprintAuthEvents_AuthenticationFailedEventHandler tempDelegate = this.m_AuthenticationFailedDelegate;
+                tempDelegate.Invoke();
+            }
+        }
+        
+        public void AuthenticationSucceeded() {
+            if ((this.m_AuthenticationSucceededDelegate != null)) {
+                _IFingerprintAuthEvents_AuthenticationSucceededEventHandler tempDelegate = this.m_AuthenticationSucceededDelegate;
+                tempDelegate.Invoke();
+            }
+        }
+        
+        internal _IFingerprintAuthEvents_SinkHelper() {
+            this.m_dwCookie = 0;
+            this.m_UserNameChangedDelegate = null;
+            this.m_OperationHandleChangedDelegate = null;
+            this.m_CurrentViewChangedDelegate = null;
+            this.m_IsReaderConnectedChangedDelegate = null;
+            this.m_AuthenticationFailedDelegate = null;
+            this.m_AuthenticationSucceededDelegate = null;
+        }
+    }
+}
