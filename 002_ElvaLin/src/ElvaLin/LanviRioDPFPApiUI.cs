@@ -190,7 +190,7 @@ namespace ElvaLin
 					}
 					sstr.AppendChar('\0');
 					secret = Marshal.SecureStringToCoTaskMemUnicode(sstr);
-					size = sstr.Length * Marshal.SystemDefaultCharSize;    
+					size = sstr.Length * SizeOfWCHAR;
 				}
 				hr = LanviRioWriteSecret(f_hwnd, f_caption, f_text, f_username,
 						         f_authpolicy == null ? null : f_authpolicy.Array, 
