@@ -14,6 +14,12 @@ namespace LansaTo {
         [DispId(3)]
         void CommitChanges();
     }
+
+    [ComImport()]
+    [Guid("BCC166E8-C1B6-4E74-A642-D494559DAF61")]
+    [CoClass(typeof(FingerSelectionViewClass))]
+    public interface FingerSelectionView : IFingerSelectionView, _IFingerSelectionViewEvents_Event {
+    }
     
     [ComImport()]
     [ClassInterface(ClassInterfaceType.None)]
@@ -28,5 +34,9 @@ namespace LansaTo {
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         [DispId(3)]
         public virtual extern void CommitChanges();
+
+        public virtual extern event _IFingerSelectionViewEvents_FingerScannedEventHandler FingerScanned;
+        public virtual extern event _IFingerSelectionViewEvents_EnrolledFingersChangedEventHandler EnrolledFingersChanged;
+        public virtual extern event _IFingerSelectionViewEvents_IsCommitEnabledChangedEventHandler IsCommitEnabledChanged;
     }
 }

@@ -14,6 +14,12 @@ namespace LansaTo {
         [DispId(6)]
         void Deactivate();
     }
+
+    [ComImport()]
+    [Guid("7F76B9E7-F448-430D-8B9C-A8BA4214DA82")]
+    [CoClass(typeof(FingerprintAuthClass))]
+    public interface FingerprintAuth : IFingerprintAuth, _IFingerprintAuthEvents_Event {
+    }
     
     [ComImport()]
     [ClassInterface(ClassInterfaceType.None)]
@@ -29,6 +35,13 @@ namespace LansaTo {
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         [DispId(6)]
         public virtual extern void Deactivate();
+
+        public virtual extern event _IFingerprintAuthEvents_UserNameChangedEventHandler UserNameChanged;
+        public virtual extern event _IFingerprintAuthEvents_OperationHandleChangedEventHandler OperationHandleChanged;
+        public virtual extern event _IFingerprintAuthEvents_CurrentViewChangedEventHandler CurrentViewChanged;
+        public virtual extern event _IFingerprintAuthEvents_IsReaderConnectedChangedEventHandler IsReaderConnectedChanged;
+        public virtual extern event _IFingerprintAuthEvents_AuthenticationFailedEventHandler AuthenticationFailed;
+        public virtual extern event _IFingerprintAuthEvents_AuthenticationSucceededEventHandler AuthenticationSucceeded;
     }
     [ClassInterface(ClassInterfaceType.None)]
     [TypeLibType(TypeLibTypeFlags.FHidden)]

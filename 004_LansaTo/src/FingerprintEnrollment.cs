@@ -14,6 +14,12 @@ namespace LansaTo {
         [DispId(5)]
         void Deactivate();
     }
+
+    [ComImport()]
+    [Guid("84099388-40C6-42AF-B29A-8D3620D6DF29")]
+    [CoClass(typeof(FingerprintEnrollmentClass))]
+    public interface FingerprintEnrollment : IFingerprintEnrollment, _IFingerprintEnrollmentEvents_Event {
+    }
     
     [ComImport()]
     [Guid("B1B22568-9643-4651-9C9C-196A27EF30EE")]
@@ -28,5 +34,10 @@ namespace LansaTo {
         [DispId(5)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern void Deactivate();
+
+        public virtual extern event _IFingerprintEnrollmentEvents_EnrolledFingerCountChangedEventHandler EnrolledFingerCountChanged;
+        public virtual extern event _IFingerprintEnrollmentEvents_CurrentViewChangedEventHandler CurrentViewChanged;
+        public virtual extern event _IFingerprintEnrollmentEvents_IsDirtyChangedEventHandler IsDirtyChanged;
+        public virtual extern event _IFingerprintEnrollmentEvents_IsReaderConnectedChangedEventHandler IsReaderConnectedChanged;
     }
 }

@@ -4,6 +4,12 @@ namespace LansaTo {
     using System.Runtime.InteropServices;
     
     [ComImport()]
+    [Guid("84099388-40C6-42AF-B29A-8D3620D6DF29")]
+    [CoClass(typeof(FingerprintEnrollmentLiteClass))]
+    public interface FingerprintEnrollmentLite : IFingerprintEnrollment, _IFingerprintEnrollmentEvents_Event {
+    }
+
+    [ComImport()]
     [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     [ComSourceInterfaces("LansaTo._IFingerprintEnrollmentEvents\0\0")]
     [Guid("80C502F2-3F7C-4DC7-B940-0FE600BF3EDF")]
@@ -16,5 +22,10 @@ namespace LansaTo {
         [DispId(5)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern void Deactivate();
+
+        public virtual extern event _IFingerprintEnrollmentEvents_EnrolledFingerCountChangedEventHandler EnrolledFingerCountChanged;
+        public virtual extern event _IFingerprintEnrollmentEvents_CurrentViewChangedEventHandler CurrentViewChanged;
+        public virtual extern event _IFingerprintEnrollmentEvents_IsDirtyChangedEventHandler IsDirtyChanged;
+        public virtual extern event _IFingerprintEnrollmentEvents_IsReaderConnectedChangedEventHandler IsReaderConnectedChanged;
     }
 }

@@ -14,6 +14,12 @@ namespace LansaTo {
         [DispId(10)]
         void RestoreDefaults();
     }
+
+    [ComImport()]
+    [Guid("0E33011D-D437-4E83-9584-7129DF5C8E26")]
+    [CoClass(typeof(FingerprintSettingsClass))]
+    public interface FingerprintSettings : IFingerprintSettings, _IFingerprintSettingsEvents_Event {
+    }
     
     [ComImport()]
     [TypeLibType(TypeLibTypeFlags.FCanCreate)]
@@ -29,5 +35,14 @@ namespace LansaTo {
         [DispId(10)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern void RestoreDefaults();
+
+        public virtual extern event _IFingerprintSettingsEvents_MinNumberOfFingerprintsChangedEventHandler MinNumberOfFingerprintsChanged;
+        public virtual extern event _IFingerprintSettingsEvents_MaxNumberOfFingerprintsChangedEventHandler MaxNumberOfFingerprintsChanged;
+        public virtual extern event _IFingerprintSettingsEvents_FalseAcceptRateLevelChangedEventHandler FalseAcceptRateLevelChanged;
+        public virtual extern event _IFingerprintSettingsEvents_IsLEDFeedbackSupportedChangedEventHandler IsLEDFeedbackSupportedChanged;
+        public virtual extern event _IFingerprintSettingsEvents_EnableLEDFeedbackChangedEventHandler EnableLEDFeedbackChanged;
+        public virtual extern event _IFingerprintSettingsEvents_IsPowerManagementSupportedChangedEventHandler IsPowerManagementSupportedChanged;
+        public virtual extern event _IFingerprintSettingsEvents_PowerManagementLevelChangedEventHandler PowerManagementLevelChanged;
+        public virtual extern event _IFingerprintSettingsEvents_IsReaderCleanupSupportedChangedEventHandler IsReaderCleanupSupportedChanged;
     }
 }

@@ -20,4 +20,10 @@ namespace LansaTo {
         [DispId(12)]
         void DeleteAllFingers();
     }
+
+    [ComImport()]
+    [Guid("20CC917E-5120-4B99-84B7-9055761654E1")]
+    [CoClass(typeof(LiteEnrollmentViewClass))]
+    public interface LiteEnrollmentView : ILiteEnrollmentView, _ILiteEnrollmentViewEvents_Event {
+    }
 }

@@ -20,4 +20,10 @@ namespace LansaTo {
         [DispId(10)]
         void NoClick();
     }
+
+    [ComImport()]
+    [Guid("C94136D6-1170-43EF-AE11-B5BB50EFA087")]
+    [CoClass(typeof(MessageViewClass))]
+    public interface MessageView : IMessageView {
+    }
 }

@@ -12,6 +12,16 @@ namespace LansaTo
         void OverrideAuthentication([In] uint ulOperationHandle);
     }
 
+    [ComImport, Guid("6415630B-ED66-4CF8-B011-C23A7F0A2204"), CoClass(typeof(PasswordAuthenticationViewClass))]
+    public interface PasswordAuthenticationView : IPasswordAuthenticationView
+    {
+    }
+
+    // The base of the view interfaces; nothing calls a member of it.
+    public interface IViewInformation
+    {
+    }
+
     #region Implementation
 
     [ComImport, ClassInterface(ClassInterfaceType.None), Guid("9C399F0C-7647-46BB-8E09-6D0542E819A8"), ComSourceInterfaces("LansaTo._ILiteEnrollmentViewEvents\0\0"), TypeLibType(TypeLibTypeFlags.FCanCreate)]
@@ -25,6 +35,14 @@ namespace LansaTo
         public virtual extern void AddFinger();
         [DispId(12), MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void DeleteAllFingers();
+        public virtual extern event _ILiteEnrollmentViewEvents_FingerNumberChangedEventHandler FingerNumberChanged;
+        public virtual extern event _ILiteEnrollmentViewEvents_FingerRangeChangedEventHandler FingerRangeChanged;
+        public virtual extern event _ILiteEnrollmentViewEvents_FeedbackTextChangedEventHandler FeedbackTextChanged;
+        public virtual extern event _ILiteEnrollmentViewEvents_ScanNumberChangedEventHandler ScanNumberChanged;
+        public virtual extern event _ILiteEnrollmentViewEvents_ScanRangeChangedEventHandler ScanRangeChanged;
+        public virtual extern event _ILiteEnrollmentViewEvents_IsCommitEnabledChangedEventHandler IsCommitEnabledChanged;
+        public virtual extern event _ILiteEnrollmentViewEvents_IsAddEnabledChangedEventHandler IsAddEnabledChanged;
+        public virtual extern event _ILiteEnrollmentViewEvents_IsDeleteEnabledChangedEventHandler IsDeleteEnabledChanged;
     }
 
     #endregion
