@@ -1,10 +1,12 @@
 // The example: one command a job, each calling the parts' own classes and printing the result.
 // The README lists the commands.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using ElvaLin;
 using NorteNor.Application.SDK.Install;
 using NorteNor.Application.SDK.Install.SecuritySetup;
+using QualeLia;
 using RenroVex;
 
 static class Program
@@ -69,6 +71,18 @@ static class Program
                         Console.WriteLine(admin == null ? "(none)" : string.Join(",", admin.Array));
                     }
                     break;
+                case "policies":
+                    PrintPolicies("logon", PolicyProvider.Current.LogonPolicy);
+                    PrintPolicies("session", PolicyProvider.Current.SessionPolicy);
+                    break;
+                case "users":
+                    foreach (User user in UserManager.Users)
+                    {
+                        Console.WriteLine(user.SamName + " (" + user.DisplayName + "): " + user.Role + ", in BIOS: " + user.IsInBIOS);
+                        PrintUserPolicy("logon", user.LogonPolicy);
+                        PrintUserPolicy("session", user.SessionPolicy);
+                    }
+                    break;
                 default:
                     Console.WriteLine("unknown command: " + args[0]);
                     return 2;
@@ -92,6 +106,22 @@ static class Program
             policy.Add(long.Parse(mask));
         args = args.Take(at).Concat(args.Skip(at + 2)).ToArray();
         return policy;
+    }
+
+    static void PrintPolicies(string type, IRolePolicies rolePolicies)
+    {
+        foreach (KeyValuePair<UserRole, IPolicy> policy in rolePolicies)
+            Console.WriteLine(type + " " + policy.Key + ": items " + Masks(policy.Value.Items) + "; custom " + Masks(policy.Value.CustomItems)
+                + "; expires " + policy.Value.NaggingPeriod.Expires.ToString("yyyy-MM-dd") + "; reminder " + policy.Value.NaggingPeriod.Reminder);
+    }
+
+    static string Masks(IEnumerable<IPolicyItem> items) => string.Join(" ", items.Select(item => "0x" + item.Mask.ToString("X")));
+
+    static void PrintUserPolicy(string type, UserPolicy policy)
+    {
+        foreach (UserPolicyItem item in policy.Items)
+            Console.WriteLine("  " + type + ": " + string.Join(", ", item.Credentials.Select(credential =>
+                "0x" + credential.Method.ToString("X") + " " + credential.Status.SecurityLevel + " (" + credential.Status.Status + ")")));
     }
 
     static T Authenticator<T>(T auth, string user, IDPProAuthPolicy policy) where T : LanviRioDPFPApiUI

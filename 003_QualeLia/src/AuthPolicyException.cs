@@ -9,7 +9,7 @@ namespace QualeLia
     {
         private NorteNor.Application.SDK.Plugin.SecurityLevel _securityLevel;
         
-        public SecurityLevel SecurityLevel {
+        public NorteNor.Application.SDK.Plugin.SecurityLevel SecurityLevel {
             get { return this._securityLevel; }
         }
     }

@@ -34,6 +34,24 @@ namespace QualeLia
         public static string ExpiresPropertyName = "Expires";
         public static string ReminderPropertyName = "Reminder";
 
+        /// <summary>
+        /// Reads the engine's nagging period of this type and role; without one, it never
+        /// expires and its reminder is disabled.
+        /// </summary>
+        public unsafe NaggingPeriod(DP_AUTH_POLICY_TYPE policyType, DP_USER_ROLE role)
+        {
+            _policyType = policyType;
+            _role = role;
+
+            long expires;
+            DP_NAGGINGPERIOD_REMINDER reminder = DP_NAGGINGPERIOD_REMINDER.DP_NPR_DISABLED;
+            if (Module1.GetNaggingPeriod(PolicyProvider.Current.RawPolicyProvider, policyType, role, &expires, &reminder))
+            {
+                _expires = DateTime.FromFileTimeUtc(expires);
+            }
+            _reminder = ToManagedNaggingPeriodReminder(reminder);
+        }
+
         public DateTime Expires
         {
             get 

@@ -11,6 +11,7 @@ namespace QualeLia
     using System.Collections.Generic;
     using System.Collections.ObjectModel;
     using System.Collections.Specialized;
+    using System.ComponentModel;
     using System.Runtime.ExceptionServices;
     using System.Security;
 
@@ -98,6 +99,31 @@ namespace QualeLia
             {
                 return _role;
             }
+        }
+
+        /// <summary>
+        /// Fills Items from the engine's policy of this type and role; only later changes raise
+        /// Changed.
+        /// </summary>
+        private unsafe void LoadFromAuthPolicySetting()
+        {
+            CAuthPolicy* authPolicy = Module1.GetAuthPolicy(PolicyProvider.Current.RawPolicyProvider, _policyType, _role);
+            for (int i = 0; i < authPolicy->_size; i++)
+            {
+                _policyItems.Add(new PolicyItem(authPolicy->_list[i]));
+            }
+
+            _policyItems.CollectionChanged += _policyItems_OnCollectionChanged;
+        }
+
+        private void OnCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            RaiseChanged();
+        }
+
+        private void _naggingPeriod_OnPropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            RaiseChanged();
         }
 
         private void RaiseChanged()

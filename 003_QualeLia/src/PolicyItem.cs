@@ -16,6 +16,11 @@ namespace QualeLia
 
         public event EventHandler Changed;
 
+        public PolicyItem(ulong mask)
+        {
+            _mask = mask;
+        }
+
         public ulong Mask
         {
             get

@@ -61,6 +61,14 @@ namespace QualeLia
             }
         }
 
+        internal unsafe CPolicyProvider* RawPolicyProvider
+        {
+            get
+            {
+                return m_policyProvider;
+            }
+        }
+
         public IRolePolicies LogonPolicy
         {
             get
@@ -69,7 +77,7 @@ namespace QualeLia
                 // subscription is added only once.
                 if (_logonPolicy == null)
                 {
-                    _logonPolicy = new RolePolicies(this, DP_AUTH_POLICY_TYPE.DP_APT_LOGON);
+                    _logonPolicy = new RolePolicies(this, DP_AUTH_POLICY_TYPE.DP_AUTH_POLICY_LOGON);
                     _logonPolicy.Changed += OnRolePoliciesChanged;
                 }
 
@@ -83,7 +91,7 @@ namespace QualeLia
             {
                 if (_sessionPolicy == null)
                 {
-                    _sessionPolicy = new RolePolicies(this, DP_AUTH_POLICY_TYPE.DP_APT_SESSION);
+                    _sessionPolicy = new RolePolicies(this, DP_AUTH_POLICY_TYPE.DP_AUTH_POLICY_SESSION);
                     _sessionPolicy.Changed += OnRolePoliciesChanged;
                 }
 
@@ -118,6 +126,34 @@ namespace QualeLia
         public void InvalidatePoliciesStatus()
         {
             InvalidatePoliciesStatus(false);
+        }
+
+        /// <summary>
+        /// Reloads the native provider from the engine, so that the statuses read from it are
+        /// current, and raises DomainStatusChanged when raiseChanged is set.
+        /// </summary>
+        private unsafe void InvalidatePoliciesStatus(bool raiseChanged)
+        {
+            if (m_policyProvider != null)
+            {
+                Module1.ResetPolicyProvider(m_policyProvider);
+                Module1.ClonePolicyProvider(m_policyProvider);
+            }
+
+            if (raiseChanged)
+            {
+                RaiseDomainStatusChanged();
+            }
+        }
+
+        private void OnRolePoliciesChanged(object sender, EventArgs e)
+        {
+            InvalidatePoliciesStatus(true);
+        }
+
+        private void UserManager_Users_OnCollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
+        {
+            InvalidatePoliciesStatus(true);
         }
 
         private unsafe PolicyProvider()
@@ -164,6 +200,11 @@ namespace QualeLia
             {
                 _Dispose();
             }
+        }
+
+        ~PolicyProvider()
+        {
+            Dispose(false);
         }
 
         public void Dispose()

@@ -19,6 +19,22 @@ namespace QualeLia
 
         public event EventHandler Changed;
 
+        /// <summary>
+        /// Fills one Policy of the type for each role and passes its Changed on.
+        /// </summary>
+        public RolePolicies(PolicyProvider policyProvider, DP_AUTH_POLICY_TYPE policyType)
+        {
+            _policyProvider = policyProvider;
+            _policyType = policyType;
+
+            foreach (DP_USER_ROLE role in new[] { DP_USER_ROLE.DP_ADMINISTRATOR_USER_ROLE, DP_USER_ROLE.DP_STANDARD_USER_ROLE, DP_USER_ROLE.DP_GUEST_USER_ROLE })
+            {
+                Policy policy = new Policy(policyType, role);
+                policy.Changed += (sender, e) => RaiseChanged();
+                Add(ToManagedUserRole(role), policy);
+            }
+        }
+
         public DP_AUTH_POLICY_TYPE PolicyType
         {
             get

@@ -21,6 +21,21 @@ namespace QualeLia
         /// </summary>
         private unsafe CUser* _puser;
 
+        /// <summary>
+        /// Takes over the native record, and follows the changes of the role policies.
+        /// </summary>
+        public unsafe User(CUser* puser)
+        {
+            _puser = puser;
+            PolicyProvider.Current.LogonPolicy.Changed += OnLogonPolicyChanged;
+            PolicyProvider.Current.SessionPolicy.Changed += OnSessionPolicyChanged;
+        }
+
+        ~User()
+        {
+            Dispose(false);
+        }
+
         #region INotifyPropertyChanged Members
 
         public virtual event PropertyChangedEventHandler PropertyChanged;
@@ -50,7 +65,7 @@ namespace QualeLia
             {
                 // The role is fetched from the native store on every read, so it follows store
                 // changes without a reload.
-                return _puser == null ? UserRole.Unknown : ToManagedUserRole(Imports.GetUserRole(PolicyProvider.Current.PolicyProvider, _puser));
+                return _puser == null ? UserRole.Unknown : ToManagedUserRole(Imports.GetUserRole(PolicyProvider.Current.RawPolicyProvider, _puser));
             }
         }
 
@@ -84,7 +99,7 @@ namespace QualeLia
         {
             // Short-circuiting skips the native call when there is no record, so the result is
             // false.
-            return _puser != null && Imports.IsUserRoleAssigned(PolicyProvider.Current.PolicyProvider, _puser);
+            return _puser != null && Imports.IsUserRoleAssigned(PolicyProvider.Current.RawPolicyProvider, _puser);
         }
 
         /// <returns>TRUE if the call succeeded; otherwise FALSE.</returns>
@@ -95,7 +110,7 @@ namespace QualeLia
 
             // Listeners are told only when the native call reports true; a false result leaves
             // bound views unchanged.
-            if (Imports.IsUserPolicyEnabled(PolicyProvider.Current.PolicyProvider, _puser))
+            if (Imports.IsUserPolicyEnabled(PolicyProvider.Current.RawPolicyProvider, _puser))
             {
                 // UI may be listening to notifications. Notify the UI as appropriate.
                 OnPropertyChanged(new PropertyChangedEventArgs("LogonPolicy"));
@@ -144,9 +159,9 @@ namespace QualeLia
         {
             switch (userRole)
             {
-                case DP_USER_ROLE.DP_USER_ROLE_ADMIN:
+                case DP_USER_ROLE.DP_ADMINISTRATOR_USER_ROLE:
                     return UserRole.Administrator;
-                case DP_USER_ROLE.DP_USER_ROLE_USER:
+                case DP_USER_ROLE.DP_STANDARD_USER_ROLE:
                     return UserRole.User;
             }
 
@@ -159,12 +174,21 @@ namespace QualeLia
             switch (userRole)
             {
                 case UserRole.Administrator:
-                    return DP_USER_ROLE.DP_USER_ROLE_ADMIN;
+                    return DP_USER_ROLE.DP_ADMINISTRATOR_USER_ROLE;
                 case UserRole.User:
-                    return DP_USER_ROLE.DP_USER_ROLE_USER;
+                    return DP_USER_ROLE.DP_STANDARD_USER_ROLE;
             }
             // Unknown maps to NONE, so Unknown survives a round trip: Unknown → NONE → Unknown.
             return DP_USER_ROLE.DP_USER_ROLE_NONE;
+        }
+
+        private unsafe void ReleaseNativeUser()
+        {
+            if (_puser != null)
+            {
+                Module1.delete(_puser);
+                _puser = null;
+            }
         }
 
         [HandleProcessCorruptedStateExceptions]

@@ -16,7 +16,7 @@ namespace QualeLia
         {
             this._ul64Method = ul64Method;
 
-            switch (Module1.GetPolicyStatusForUser(PolicyProvider.Current.PolicyProvider, rcuser, policytype, ul64Method))
+            switch (Module1.GetPolicyStatusForUser(PolicyProvider.Current.RawPolicyProvider, rcuser, policytype, ul64Method))
             {
                 case METHODSTATUS.METHODSTATUS_READY:
                     _policyStatus = new PolicyStatus(SecurityLevel.Optional, Resources.CRED_SET, StatusCause.None);
@@ -65,6 +65,18 @@ namespace QualeLia
     public class UserPolicy
     {
         List<UserPolicyItem> _items;
+
+        // One item for each item of the user's role policy of this type.
+        public unsafe UserPolicy(CUser* rcuser, DP_AUTH_POLICY_TYPE policytype)
+        {
+            IRolePolicies rolePolicies = policytype == DP_AUTH_POLICY_TYPE.DP_AUTH_POLICY_LOGON ? PolicyProvider.Current.LogonPolicy : PolicyProvider.Current.SessionPolicy;
+            IPolicy policy = rolePolicies[RolePolicies.ToManagedUserRole(Imports.GetUserRole(PolicyProvider.Current.RawPolicyProvider, rcuser))];
+            this._items = new List<UserPolicyItem>();
+            foreach (IPolicyItem item in policy.Items)
+            {
+                this._items.Add(new UserPolicyItem(rcuser, item.Mask, policytype));
+            }
+        }
         
         public List<UserPolicyItem> Items
         {

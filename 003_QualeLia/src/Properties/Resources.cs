@@ -40,6 +40,36 @@ namespace QualeLia.Properties
             return text;
         }
 
+        public static string ProductName
+        {
+            get
+            {
+                if (_productName == null)
+                    _productName = ResourceManager.GetString("IDS_PRODUCT_NAME", _resourceCulture);
+                return _productName;
+            }
+        }
+
+        public static string ShortProductName
+        {
+            get
+            {
+                if (_shortProductName == null)
+                    _shortProductName = ResourceManager.GetString("IDS_SHORT_PRODUCT_NAME", _resourceCulture);
+                return _shortProductName;
+            }
+        }
+
+        public static string ApplicationName
+        {
+            get
+            {
+                if (_applicationName == null)
+                    _applicationName = ResourceManager.GetString("IDS_APPLICATION_NAME", _resourceCulture);
+                return _applicationName;
+            }
+        }
+
         public static ResourceManager ResourceManager
         {
             get
