@@ -42,32 +42,25 @@ namespace QualeLia.Properties
 
         public static string ProductName
         {
-            get
-            {
-                if (_productName == null)
-                    _productName = ResourceManager.GetString("IDS_PRODUCT_NAME", _resourceCulture);
-                return _productName;
-            }
+            get { return GetName(ref _productName, "IDS_PRODUCT_NAME"); }
         }
 
         public static string ShortProductName
         {
-            get
-            {
-                if (_shortProductName == null)
-                    _shortProductName = ResourceManager.GetString("IDS_SHORT_PRODUCT_NAME", _resourceCulture);
-                return _shortProductName;
-            }
+            get { return GetName(ref _shortProductName, "IDS_SHORT_PRODUCT_NAME"); }
         }
 
         public static string ApplicationName
         {
-            get
-            {
-                if (_applicationName == null)
-                    _applicationName = ResourceManager.GetString("IDS_APPLICATION_NAME", _resourceCulture);
-                return _applicationName;
-            }
+            get { return GetName(ref _applicationName, "IDS_APPLICATION_NAME"); }
+        }
+
+        // Reads a name once and keeps it in its field.
+        private static string GetName(ref string name, string key)
+        {
+            if (name == null)
+                name = ResourceManager.GetString(key, _resourceCulture);
+            return name;
         }
 
         public static ResourceManager ResourceManager
