@@ -58,6 +58,8 @@ public class RegistrarTests
     {
         Registrar.RegisterConsole(key, typeof(RegistrarTests), 1, false, true);
         Registrar.RegisterConsole(key + @"\Child", typeof(RegistrarTests));
+        using (var values = Open(@"ClientConsole\" + key))
+            Assert.Equal(1, values.GetValue("ShowAsTool"));
 
         Registrar.UnregisterConsole(key);
         using (var values = Open(@"ClientConsole\" + key))
