@@ -146,7 +146,10 @@ static HRESULT check_user(const char *user, const char *typed, const int64_t *po
     if (!match) return E_WRONG_PASSWORD;
 
     int64_t *own = NULL;
-    if (!policy) items = read_policy(user, &own), policy = own;
+    if (!policy) {
+        items = read_policy(user, &own);
+        policy = own;
+    }
     int met = items == 0;
     for (int i = 0; i < items; i++)
         if ((policy[i] & ~(int64_t)CRED_PASSWORD) == 0) met = 1;

@@ -102,7 +102,8 @@ public static unsafe class Module1
     /// </summary>
     public static CAuthPolicy* GetPolicyStatus(CPolicyProvider* provider)
     {
-        return PolicyStore.Of(provider).Record(PolicyStore.Of(provider).Custom);
+        PolicyStore store = PolicyStore.Of(provider);
+        return store.Record(store.Custom);
     }
 
     /// <summary>
