@@ -119,6 +119,8 @@ public class ElvaLinTests : IDisposable
         var seen = new System.Collections.Generic.List<object>();
         foreach (object item in policy) seen.Add(item);
         Assert.Equal(new object[] { 7L, 9L }, seen);
+        foreach (object item in policy) seen.Add(item);
+        Assert.Equal(new object[] { 7L, 9L, 7L, 9L }, seen);
         policy.Clear();
         Assert.Equal(0, policy.Count);
     }

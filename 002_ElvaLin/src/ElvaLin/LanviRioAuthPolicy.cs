@@ -76,9 +76,10 @@ namespace ElvaLin
             }
         }
 	
-        // Return an IEnumerator object, namely ourselves.
+        // Return an IEnumerator object, namely ourselves, back at the beginning of the List.
         public IEnumerator GetEnumerator()
         {
+            Reset();
             return this;
         }
 

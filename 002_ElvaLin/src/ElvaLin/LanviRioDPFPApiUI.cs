@@ -95,7 +95,7 @@ namespace ElvaLin
 		 */
 		protected string f_username = "", f_caption = "", f_text = "";
 		protected Int64 f_authcredentials = 0;
-		protected LanviRioAuthPolicy f_authpolicy = null;
+		protected IDPProAuthPolicy f_authpolicy = null;
 		public IntPtr f_hwnd = IntPtr.Zero;
 
 		// Constructor, which calls the LanviRioInit() method of the API.
@@ -170,7 +170,7 @@ namespace ElvaLin
 		public IDPProAuthPolicy AuthenticationPolicy
 		{
 			get { return f_authpolicy; }
-			set { f_authpolicy = value as LanviRioAuthPolicy; }
+			set { f_authpolicy = value; }
 		}
 
 		protected bool WriteSecret(string SecretName, string Secret)
