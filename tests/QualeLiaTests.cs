@@ -11,14 +11,15 @@ using Xunit;
 // PolicyProvider.Current and UserManager.Users serve the whole process: they read this store.
 public class QualeLiaTests
 {
+    static readonly string store = Path.Combine(Path.GetTempPath(), "qualelia-" + Guid.NewGuid().ToString("N") + ".txt");
+
     static QualeLiaTests()
     {
-        string store = Path.Combine(Path.GetTempPath(), "qualelia-" + Guid.NewGuid().ToString("N") + ".txt");
         File.WriteAllLines(store, new[]
         {
             "user alice admin bios Alice Smith  # an administrator",
             "user bob user - Bob Jones",
-            "user carl guest nopolicy Carl",
+            "user carl guest - Carl",
             "ready alice 0x1 0x2",
             "notready alice 4",
             "policy logon admin 0x3 0x4",
@@ -57,7 +58,6 @@ public class QualeLiaTests
         Assert.Equal("Alice Smith", alice.DisplayName);
         Assert.Equal(UserRole.Administrator, alice.Role);
         Assert.True(alice.IsInBIOS);
-        Assert.True(alice.Add());
 
         var statuses = alice.LogonPolicy.Items.Select(item => item.Credentials.Select(credential =>
             credential.Method + " " + credential.Status.SecurityLevel + " " + credential.Status.Status));
@@ -77,8 +77,34 @@ public class QualeLiaTests
 
         User carl = UserManager.Users[2];
         Assert.Equal(UserRole.Unknown, carl.Role);
-        Assert.False(carl.Reload());
         Assert.Empty(carl.LogonPolicy.Items);
+    }
+
+    static unsafe CUser* Record(string samName, string displayName)
+    {
+        CUser* record = (CUser*)Module1.@new(sizeof(CUser));
+        for (int i = 0; i <= samName.Length; i++) record->wzSamName[i] = i < samName.Length ? samName[i] : '\0';
+        for (int i = 0; i <= displayName.Length; i++) record->wzDisplayName[i] = i < displayName.Length ? displayName[i] : '\0';
+        record->fIsInBIOS = 0;
+        return record;
+    }
+
+    [Fact]
+    public unsafe void AddWritesTheUserToTheStoreAndReloadReadsTheStoreAgain()
+    {
+        var dave = new User(Record("dave", "Dave Brown"));
+        Assert.True(dave.Add());
+        Assert.False(dave.Add());
+        Assert.Equal("user dave none - Dave Brown", File.ReadLines(store).Last());
+
+        var erin = new User(Record("erin", "Erin"));
+        File.AppendAllLines(store, new[] { "user erin user - Erin", "ready erin 0x2" });
+        var changed = new List<string>();
+        erin.PropertyChanged += (sender, e) => changed.Add(e.PropertyName);
+        Assert.True(erin.Reload());
+        Assert.Equal(new[] { "LogonPolicy", "LogonPolicyStatus", "SessionPolicy", "SessionPolicyStatus" }, changed);
+        Assert.Equal("2 Optional Set", erin.SessionPolicy.Items.Single().Credentials.Select(credential =>
+            credential.Method + " " + credential.Status.SecurityLevel + " " + credential.Status.Status).Single());
     }
 
     [Fact]

@@ -99,7 +99,7 @@ namespace QualeLia
         {
             // Short-circuiting skips the native call when there is no record, so the result is
             // false.
-            return _puser != null && Imports.IsUserRoleAssigned(PolicyProvider.Current.RawPolicyProvider, _puser);
+            return _puser != null && Imports.AddUser(PolicyProvider.Current.RawPolicyProvider, _puser);
         }
 
         /// <returns>TRUE if the call succeeded; otherwise FALSE.</returns>
@@ -108,9 +108,9 @@ namespace QualeLia
         {
             if (_puser == null) { return false; }
 
-            // Listeners are told only when the native call reports true; a false result leaves
-            // bound views unchanged.
-            if (Imports.IsUserPolicyEnabled(PolicyProvider.Current.RawPolicyProvider, _puser))
+            // The store is read again; listeners are told only when it still holds the user, and a
+            // false result leaves bound views unchanged.
+            if (Imports.ReloadUser(PolicyProvider.Current.RawPolicyProvider, _puser))
             {
                 // UI may be listening to notifications. Notify the UI as appropriate.
                 OnPropertyChanged(new PropertyChangedEventArgs("LogonPolicy"));

@@ -6,8 +6,7 @@
  * The engine reads a plain text store, the file named by the environment variable
  * QUALELIA_POLICY_STORE: one record a line, words separated by blanks, '#' starts a comment.
  *   user <sam name> <admin|user|guest|none> <flags> <display name ...>
- *        flags: '-' or a comma list of bios (the user is in the BIOS) and nopolicy (the user's
- *        policy is not enabled)
+ *        flags: '-' or bios (the user is in the BIOS); AddUser appends such a line, role none
  *   ready <sam name> <mask> ...       credential methods of the user that are ready
  *   notready <sam name> <mask> ...    credential methods of the user that are required, not ready
  *   policy <logon|session> <admin|user|guest> <mask> ...   items of a role's policy
@@ -139,12 +138,16 @@ public static unsafe class Module1
     /// </summary>
     public static CUser* CloneUser(CPolicyProvider* provider, int index)
     {
-        PolicyStore.User user = PolicyStore.Of(provider).Users[index];
         CUser* record = (CUser*)@new(sizeof(CUser));
+        Fill(record, PolicyStore.Of(provider).Users[index]);
+        return record;
+    }
+
+    internal static void Fill(CUser* record, PolicyStore.User user)
+    {
         Copy(user.SamName, record->wzSamName);
         Copy(user.DisplayName, record->wzDisplayName);
         record->fIsInBIOS = user.InBios ? 1 : 0;
-        return record;
     }
 
     public static METHODSTATUS GetPolicyStatusForUser(CPolicyProvider* provider, CUser* user, DP_AUTH_POLICY_TYPE type, ulong method)
@@ -182,15 +185,32 @@ public static unsafe class Imports
         return entry == null ? DP_USER_ROLE.DP_USER_ROLE_NONE : entry.Role;
     }
 
-    public static bool IsUserRoleAssigned(CPolicyProvider* provider, CUser* user)
+    /// <summary>
+    /// Adds the user of the record to the store, with no role, and appends it to the store's file;
+    /// false where the store holds the user already.
+    /// </summary>
+    public static bool AddUser(CPolicyProvider* provider, CUser* user)
     {
-        return GetUserRole(provider, user) != DP_USER_ROLE.DP_USER_ROLE_NONE;
+        PolicyStore store = PolicyStore.Of(provider);
+        if (store.Find(user) != null) return false;
+        var entry = new PolicyStore.User { SamName = new string(user->wzSamName), DisplayName = new string(user->wzDisplayName), InBios = user->fIsInBIOS != 0 };
+        File.AppendAllLines(PolicyStore.Path, new[] { "user " + entry.SamName + " none " + (entry.InBios ? "bios" : "-") + " " + entry.DisplayName });
+        store.Users.Add(entry);
+        return true;
     }
 
-    public static bool IsUserPolicyEnabled(CPolicyProvider* provider, CUser* user)
+    /// <summary>
+    /// Reads the store into the provider again and the user's record from it; false where the
+    /// store no longer holds the user.
+    /// </summary>
+    public static bool ReloadUser(CPolicyProvider* provider, CUser* user)
     {
+        Module1.ResetPolicyProvider(provider);
+        Module1.ClonePolicyProvider(provider);
         PolicyStore.User entry = PolicyStore.Of(provider).Find(user);
-        return entry != null && entry.PolicyEnabled;
+        if (entry == null) return false;
+        Module1.Fill(user, entry);
+        return true;
     }
 }
 
@@ -203,7 +223,7 @@ internal sealed unsafe class PolicyStore : IDisposable
     {
         public string SamName, DisplayName;
         public DP_USER_ROLE Role;
-        public bool InBios, PolicyEnabled;
+        public bool InBios;
         public readonly List<ulong> Ready = new List<ulong>(), NotReady = new List<ulong>();
     }
 
@@ -233,26 +253,31 @@ internal sealed unsafe class PolicyStore : IDisposable
         return Key((DP_AUTH_POLICY_TYPE)Word(Types, words[1]), (DP_USER_ROLE)Word(Roles, words[2]));
     }
 
+    public static string Path
+    {
+        get
+        {
+            string path = Environment.GetEnvironmentVariable("QUALELIA_POLICY_STORE");
+            if (string.IsNullOrEmpty(path)) throw new InvalidOperationException("QUALELIA_POLICY_STORE names no policy store.");
+            return path;
+        }
+    }
+
     public static PolicyStore Load()
     {
-        string path = Environment.GetEnvironmentVariable("QUALELIA_POLICY_STORE");
-        if (string.IsNullOrEmpty(path)) throw new InvalidOperationException("QUALELIA_POLICY_STORE names no policy store.");
-
         var store = new PolicyStore();
-        foreach (string line in File.ReadAllLines(path))
+        foreach (string line in File.ReadAllLines(Path))
         {
             string[] words = line.Split('#')[0].Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
             if (words.Length == 0) continue;
             switch (words[0])
             {
                 case "user":
-                    string[] flags = words[3].Split(',');
                     store.Users.Add(new User
                     {
                         SamName = words[1],
                         Role = (DP_USER_ROLE)Word(Roles, words[2]),
-                        InBios = flags.Contains("bios"),
-                        PolicyEnabled = !flags.Contains("nopolicy"),
+                        InBios = words[3] == "bios",
                         DisplayName = string.Join(" ", words.Skip(4)),
                     });
                     break;
