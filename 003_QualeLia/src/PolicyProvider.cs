@@ -48,16 +48,14 @@ namespace QualeLia
 
         private unsafe void _Dispose()
         {
-            CPolicyProvider* rawPolicyProvider = m_policyProvider;
-            if (rawPolicyProvider != null)
+            if (m_policyProvider != null)
             {
-                CPolicyProvider* policyProvider = rawPolicyProvider;
                 // The provider is reset before its memory is deleted. The pointer is cleared
                 // afterwards, so a second _Dispose skips this block rather than deleting the
                 // memory twice.
-                Module1.ResetPolicyProvider(policyProvider);
-                Module1.delete((void*)policyProvider);
-                this.m_policyProvider = (CPolicyProvider*)0x0;
+                Module1.ResetPolicyProvider(m_policyProvider);
+                Module1.delete(m_policyProvider);
+                this.m_policyProvider = null;
             }
         }
 
@@ -169,7 +167,7 @@ namespace QualeLia
                 }
                 else
                 {
-                    rawPolicyProvider = (CPolicyProvider*)0x0;
+                    rawPolicyProvider = null;
                 }
             }
             catch

@@ -47,7 +47,7 @@ namespace QualeLia
 
         public unsafe UserPolicyItem(CUser* rcuser, ulong mask, DP_AUTH_POLICY_TYPE policytype)
         {
-            this._credentials = (new List<UserCredential>());
+            this._credentials = new List<UserCredential>();
             for (ulong i = 1; i != 0; i <<= 1)
             {
                 if ((mask & i) != 0) {
