@@ -69,7 +69,7 @@ namespace ElvaLin
 				/* 
 				 * Retrieve the secret from its pointer, then truncate the zero termination.
 				 */
-				if (hr == 0 && IntPtr.Zero != secret)
+				if (hr == S_OK && IntPtr.Zero != secret)
 				{
 					Secret = Marshal.PtrToStringUni(secret, secretlength/2);
 					if (Secret.ElementAt(Secret.Length - 1) == '\0')

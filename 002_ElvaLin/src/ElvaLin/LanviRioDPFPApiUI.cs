@@ -121,7 +121,7 @@ namespace ElvaLin
 		// throws an exception with the message retrieved from the DPFP API.
 		public bool Assert(UInt32 hr)
 		{
-			if (hr == (uint) S_OK)
+			if (hr == S_OK)
 				return true;
 
 			// We treat cancellation by the user as a special case,
@@ -182,9 +182,8 @@ namespace ElvaLin
 			{
 				if (Secret != null)
 				{
-					char[] pcha = Secret.ToCharArray();
 					SecureString sstr = new SecureString();
-					foreach (char ch in pcha)
+					foreach (char ch in Secret)
 					{
 						sstr.AppendChar(ch);
 					}
@@ -216,18 +215,18 @@ namespace ElvaLin
 		public IDPProAuthPolicy ReadPolicy()
 		{
 			IntPtr ptrPolicyArray = IntPtr.Zero;
-			Int32 ptrItems = 0;
-			UInt32 hr = LanviRioReadAuthPolicy(f_username, ref ptrPolicyArray, ref ptrItems);
+			Int32 itemCount = 0;
+			UInt32 hr = LanviRioReadAuthPolicy(f_username, ref ptrPolicyArray, ref itemCount);
 
 			/* 
 			 * Convert policy array to LanviRioAuthPolicy, a class conforming to the
 			 * IDPProAuthPolicy interface.
 			 */
 			LanviRioAuthPolicy pPolicy = null;
-			if (hr == 0 && ptrPolicyArray != IntPtr.Zero)
+			if (hr == S_OK && ptrPolicyArray != IntPtr.Zero)
 			{
-				Int64[] policies = new Int64[ptrItems];
-				Marshal.Copy(ptrPolicyArray, policies, 0, ptrItems);
+				Int64[] policies = new Int64[itemCount];
+				Marshal.Copy(ptrPolicyArray, policies, 0, itemCount);
 				pPolicy = new LanviRioAuthPolicy();
 				pPolicy.Array = policies;
 			}
