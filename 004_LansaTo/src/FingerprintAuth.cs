@@ -55,44 +55,38 @@ namespace LansaTo {
         public _IFingerprintAuthEvents_AuthenticationSucceededEventHandler m_AuthenticationSucceededDelegate;
         
         public void UserNameChanged() {
-            if ((this.m_UserNameChangedDelegate != null)) {
-                _IFingerprintAuthEvents_UserNameChangedEventHandler tempDelegate = this.m_UserNameChangedDelegate;
-                tempDelegate.Invoke();
+            if (this.m_UserNameChangedDelegate != null) {
+                this.m_UserNameChangedDelegate();
             }
         }
         
         public void OperationHandleChanged() {
-            if ((this.m_OperationHandleChangedDelegate != null)) {
-                _IFingerprintAuthEvents_OperationHandleChangedEventHandler tempDelegate = this.m_OperationHandleChangedDelegate;
-                tempDelegate.Invoke();
+            if (this.m_OperationHandleChangedDelegate != null) {
+                this.m_OperationHandleChangedDelegate();
             }
         }
         
         public void CurrentViewChanged() {
-            if ((this.m_CurrentViewChangedDelegate != null)) {
-                _IFingerprintAuthEvents_CurrentViewChangedEventHandler tempDelegate = this.m_CurrentViewChangedDelegate;
-                tempDelegate.Invoke();
+            if (this.m_CurrentViewChangedDelegate != null) {
+                this.m_CurrentViewChangedDelegate();
             }
         }
         
         public void IsReaderConnectedChanged() {
-            if ((this.m_IsReaderConnectedChangedDelegate != null)) {
-                _IFingerprintAuthEvents_IsReaderConnectedChangedEventHandler tempDelegate = this.m_IsReaderConnectedChangedDelegate;
-                tempDelegate.Invoke();
+            if (this.m_IsReaderConnectedChangedDelegate != null) {
+                this.m_IsReaderConnectedChangedDelegate();
             }
         }
         
         public void AuthenticationFailed() {
-            if ((this.m_AuthenticationFailedDelegate != null)) {
-                _IFingerprintAuthEvents_AuthenticationFailedEventHandler tempDelegate = this.m_AuthenticationFailedDelegate;
-                tempDelegate.Invoke();
+            if (this.m_AuthenticationFailedDelegate != null) {
+                this.m_AuthenticationFailedDelegate();
             }
         }
         
         public void AuthenticationSucceeded() {
-            if ((this.m_AuthenticationSucceededDelegate != null)) {
-                _IFingerprintAuthEvents_AuthenticationSucceededEventHandler tempDelegate = this.m_AuthenticationSucceededDelegate;
-                tempDelegate.Invoke();
+            if (this.m_AuthenticationSucceededDelegate != null) {
+                this.m_AuthenticationSucceededDelegate();
             }
         }
         

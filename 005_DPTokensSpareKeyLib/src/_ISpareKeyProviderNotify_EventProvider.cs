@@ -34,27 +34,11 @@ namespace DPTokensSpareKeyLib {
         
         /// <summary>
         /// Reads the container through the weak reference, asks it for the connection point
-        /// identified by the GUID below, and starts a fresh, empty sink list.
+        /// identified by the events interface's GUID, and starts a fresh, empty sink list.
         /// </summary>
         private void Init() {
             System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
-            System.Guid g = new System.Guid(new byte[] {
-                        116,
-                        155,
-                        60,
-                        127,
-                        67,
-                        245,
-                        27,
-                        69,
-                        138,
-                        154,
-                        149,
-                        211,
-                        108,
-                        149,
-                        180,
-                        58});
+            System.Guid g = typeof(_ISpareKeyProviderNotify).GUID;
             ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref g, out tmp);
             m_ConnectionPoint = tmp;
             m_aEventSinkHelpers = new System.Collections.ArrayList();

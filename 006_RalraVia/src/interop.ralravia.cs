@@ -18,13 +18,10 @@ namespace RalraVia {
         private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
         private void Init() {
             System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp;
-            System.Guid g;
-            // These 16 bytes form the interface ID passed to FindConnectionPoint to select the
-            // notification point.
-            byte[] byteGUID = new byte[16] { 60, 148, 10, 141, 196, 173, 107, 72, 178, 158, 103, 65, 60, 214, 66, 172 };
-            g = new System.Guid(byteGUID);
+            // The interface ID passed to FindConnectionPoint selects the notification point.
+            System.Guid g = typeof(_IPasswordProviderNotify).GUID;
             ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(this.m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref g, out tmp);
-            this.m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)tmp;
+            this.m_ConnectionPoint = tmp;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         public event RalraVia._IPasswordProviderNotify_OnPropertyChangedEventHandler OnPropertyChanged {
@@ -46,17 +43,17 @@ namespace RalraVia {
             remove {
                 lock (this) {
                     if (null != this.m_aEventSinkHelpers) {
-                        int Count = this.m_aEventSinkHelpers.Count;
-                        for (int index = 0; index < Count; index++) {
+                        int count = this.m_aEventSinkHelpers.Count;
+                        for (int index = 0; index < count; index++) {
                             RalraVia._IPasswordProviderNotify_SinkHelper helper = (RalraVia._IPasswordProviderNotify_SinkHelper)this.m_aEventSinkHelpers[index];
                             // Delegate equality picks the first sink whose handler matches; if
                             // none match, nothing changes.
                             if (null != helper.m_OnPropertyChangedDelegate && helper.m_OnPropertyChangedDelegate.Equals(value)) {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                                // Count was read before RemoveAt, so a Count of 1 means the list
+                                // count was read before RemoveAt, so a count of 1 means the list
                                 // is now empty and the connection can be released.
-                                if (Count > 1) break;
+                                if (count > 1) break;
                                 System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
                                 this.m_ConnectionPoint = null;
                                 this.m_aEventSinkHelpers = null;
