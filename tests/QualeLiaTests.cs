@@ -82,7 +82,7 @@ public class QualeLiaTests
 
     static unsafe CUser* Record(string samName, string displayName)
     {
-        CUser* record = (CUser*)Module1.@new(sizeof(CUser));
+        CUser* record = (CUser*)PolicyEngine.@new(sizeof(CUser));
         for (int i = 0; i <= samName.Length; i++) record->wzSamName[i] = i < samName.Length ? samName[i] : '\0';
         for (int i = 0; i <= displayName.Length; i++) record->wzDisplayName[i] = i < displayName.Length ? displayName[i] : '\0';
         record->fIsInBIOS = 0;
@@ -177,7 +177,7 @@ public class QualeLiaTests
     [Fact]
     public unsafe void DisposeReleasesTheNativeRecords()
     {
-        CUser* record = (CUser*)Module1.@new(sizeof(CUser));
+        CUser* record = (CUser*)PolicyEngine.@new(sizeof(CUser));
         record->wzSamName[0] = 'x';
         record->wzSamName[1] = '\0';
         var user = new User(record);

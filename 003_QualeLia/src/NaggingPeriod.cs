@@ -45,7 +45,7 @@ namespace QualeLia
 
             long expires;
             DP_NAGGINGPERIOD_REMINDER reminder = DP_NAGGINGPERIOD_REMINDER.DP_NPR_DISABLED;
-            if (Module1.GetNaggingPeriod(PolicyProvider.Current.RawPolicyProvider, policyType, role, &expires, &reminder))
+            if (PolicyEngine.GetNaggingPeriod(PolicyProvider.Current.RawPolicyProvider, policyType, role, &expires, &reminder))
             {
                 _expires = DateTime.FromFileTimeUtc(expires);
             }

@@ -68,7 +68,7 @@ namespace QualeLia
 
                         if (rawPolicyProvider != null)
                         {
-                            CAuthPolicy* authPolicy = Module1.GetPolicyStatus(rawPolicyProvider);
+                            CAuthPolicy* authPolicy = PolicyEngine.GetPolicyStatus(rawPolicyProvider);
                             // Native entries are copied by index from 0 to _size - 1. With _size
                             // 3, this adds three PolicyItem wrappers.
                             for (int i = 0; i < authPolicy->_size; i++)
@@ -107,7 +107,7 @@ namespace QualeLia
         /// </summary>
         private unsafe void LoadFromAuthPolicySetting()
         {
-            CAuthPolicy* authPolicy = Module1.GetAuthPolicy(PolicyProvider.Current.RawPolicyProvider, _policyType, _role);
+            CAuthPolicy* authPolicy = PolicyEngine.GetAuthPolicy(PolicyProvider.Current.RawPolicyProvider, _policyType, _role);
             for (int i = 0; i < authPolicy->_size; i++)
             {
                 _policyItems.Add(new PolicyItem(authPolicy->_list[i]));

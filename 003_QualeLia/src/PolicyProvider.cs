@@ -2,7 +2,7 @@
  * Owns the process-wide native policy provider and hands out the logon and session RolePolicies.
  * Current creates the single instance on first use under a lock and subscribes it to
  * UserManager.Users changes. The private constructor allocates native memory and fills it through
- * Module1.ClonePolicyProvider. LogonPolicy and SessionPolicy are created lazily and forward their
+ * PolicyEngine.ClonePolicyProvider. LogonPolicy and SessionPolicy are created lazily and forward their
  * Changed events to OnRolePoliciesChanged.
  */
 namespace QualeLia
@@ -53,8 +53,8 @@ namespace QualeLia
                 // The provider is reset before its memory is deleted. The pointer is cleared
                 // afterwards, so a second _Dispose skips this block rather than deleting the
                 // memory twice.
-                Module1.ResetPolicyProvider(m_policyProvider);
-                Module1.delete(m_policyProvider);
+                PolicyEngine.ResetPolicyProvider(m_policyProvider);
+                PolicyEngine.delete(m_policyProvider);
                 this.m_policyProvider = null;
             }
         }
@@ -134,8 +134,8 @@ namespace QualeLia
         {
             if (m_policyProvider != null)
             {
-                Module1.ResetPolicyProvider(m_policyProvider);
-                Module1.ClonePolicyProvider(m_policyProvider);
+                PolicyEngine.ResetPolicyProvider(m_policyProvider);
+                PolicyEngine.ClonePolicyProvider(m_policyProvider);
             }
 
             if (raiseChanged)
@@ -156,14 +156,14 @@ namespace QualeLia
 
         private unsafe PolicyProvider()
         {
-            CPolicyProvider* memory = (CPolicyProvider*)(Module1.@new(64));
+            CPolicyProvider* memory = (CPolicyProvider*)(PolicyEngine.@new(64));
             CPolicyProvider* rawPolicyProvider;
 
             try
             {
                 if (memory != null)
                 {
-                    rawPolicyProvider = Module1.ClonePolicyProvider(memory);
+                    rawPolicyProvider = PolicyEngine.ClonePolicyProvider(memory);
                 }
                 else
                 {
@@ -174,7 +174,7 @@ namespace QualeLia
             {                
                 // If cloning throws, the raw allocation is freed before the exception is rethrown,
                 // and throw keeps the original stack trace.
-                Module1.delete(memory);
+                PolicyEngine.delete(memory);
                 throw;
             }
 

@@ -186,7 +186,7 @@ namespace QualeLia
         {
             if (_puser != null)
             {
-                Module1.delete(_puser);
+                PolicyEngine.delete(_puser);
                 _puser = null;
             }
         }

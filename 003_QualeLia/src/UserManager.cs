@@ -23,10 +23,10 @@ namespace QualeLia
                     if (_users == null)
                     {
                         var users = new List<User>();
-                        int count = Module1.GetUserCount(provider);
+                        int count = PolicyEngine.GetUserCount(provider);
                         for (int i = 0; i < count; i++)
                         {
-                            users.Add(new User(Module1.CloneUser(provider, i)));
+                            users.Add(new User(PolicyEngine.CloneUser(provider, i)));
                         }
                         _users = new ObservableCollection<User>(users);
                     }

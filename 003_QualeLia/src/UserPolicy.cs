@@ -16,7 +16,7 @@ namespace QualeLia
         {
             this._ul64Method = ul64Method;
 
-            switch (Module1.GetPolicyStatusForUser(PolicyProvider.Current.RawPolicyProvider, rcuser, policytype, ul64Method))
+            switch (PolicyEngine.GetPolicyStatusForUser(PolicyProvider.Current.RawPolicyProvider, rcuser, policytype, ul64Method))
             {
                 case METHODSTATUS.METHODSTATUS_READY:
                     _policyStatus = new PolicyStatus(SecurityLevel.Optional, Resources.CRED_SET, StatusCause.None);

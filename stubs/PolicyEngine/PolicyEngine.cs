@@ -1,6 +1,6 @@
 /*
  * Stand-in for the native policy engine of the sign-in system, the native half of QualeLia, which
- * can't be had here: Module1, Imports, the native records and enumerations that QualeLia calls.
+ * can't be had here: PolicyEngine, Imports, the native records and enumerations that QualeLia calls.
  * The records live in unmanaged memory, as QualeLia's pointers expect.
  *
  * The engine reads a plain text store, the file named by the environment variable
@@ -64,7 +64,7 @@ public struct StringBuffer
 {
 }
 
-public static unsafe class Module1
+public static unsafe class PolicyEngine
 {
     public static void* @new(int size)
     {
@@ -205,11 +205,11 @@ public static unsafe class Imports
     /// </summary>
     public static bool ReloadUser(CPolicyProvider* provider, CUser* user)
     {
-        Module1.ResetPolicyProvider(provider);
-        Module1.ClonePolicyProvider(provider);
+        PolicyEngine.ResetPolicyProvider(provider);
+        PolicyEngine.ClonePolicyProvider(provider);
         PolicyStore.User entry = PolicyStore.Of(provider).Find(user);
         if (entry == null) return false;
-        Module1.Fill(user, entry);
+        PolicyEngine.Fill(user, entry);
         return true;
     }
 }
@@ -327,7 +327,7 @@ internal sealed unsafe class PolicyStore : IDisposable
     /// </summary>
     public CAuthPolicy* Record(List<ulong> masks)
     {
-        var record = (CAuthPolicy*)Module1.@new(sizeof(CAuthPolicy) + masks.Count * sizeof(ulong));
+        var record = (CAuthPolicy*)PolicyEngine.@new(sizeof(CAuthPolicy) + masks.Count * sizeof(ulong));
         record->_size = masks.Count;
         record->_list = (ulong*)(record + 1);
         for (int i = 0; i < masks.Count; i++) record->_list[i] = masks[i];
@@ -337,7 +337,7 @@ internal sealed unsafe class PolicyStore : IDisposable
 
     public void Dispose()
     {
-        foreach (IntPtr record in _records) Module1.delete((void*)record);
+        foreach (IntPtr record in _records) PolicyEngine.delete((void*)record);
         _records.Clear();
     }
 }

@@ -12,13 +12,13 @@ namespace NativeCStrings
     {
         public static unsafe void CopyFrom(StringHandle* target, StringHandle* source)
         {
-            CStringData* data = Module1.afy(*(int*)source - 16);
+            CStringData* data = PolicyEngine.afy(*(int*)source - 16);
             *(int*)target = (int)((byte*)data + 16);
         }
 
         public static unsafe void Release(StringHandle* handle)
         {
-          Module1.agd((StringBuffer*)handle);
+          PolicyEngine.agd((StringBuffer*)handle);
         }
     }
 }
